@@ -45,6 +45,13 @@ public class SoundHandler : MonoBehaviour {
     }
 
     public void PlayGoatWalkSound(bool PlaySound) {
+        if (PlaySound) {
+            mGoatWalkSource.clip = mWalkSound;
+            mGoatWalkSource.loop = true;
+            mGoatWalkSource.Play();
+        } else {
+            mGoatWalkSource.Stop();
+        }
     }
 
     public void PlayGoatMakingNoise() {
