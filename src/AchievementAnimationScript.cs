@@ -90,6 +90,6 @@ public class AchievementAnimationScript : MonoBehaviour {
     public void destroyObjectAfterEffects() {
         SoundHandler.Instance.PlayAchievementSound(false);
         GameplayManager.Instance.mGameState = eGAME_STATE.PlayState;
-        mg_FadeObj.SetActive(true);
+        mg_FadeObj.SetActive(false);
     }
 }

@@ -207,8 +207,6 @@ public class GoatMenuHandler : MonoBehaviour
 			SoundHandler.Instance.PlayButtonClick();
 			MoreGames();
 			print("moregames");
-			// The store link opens twice here, once inside MoreGames and once on this line.
-			Application.OpenURL("market://search?q=pub:Example Studio Apps");
 		}
 		
 		/// Goat Selection Page Input handling
@@ -544,9 +542,7 @@ public class GoatMenuHandler : MonoBehaviour
 	}
 	private void moveToModeSelectionPage() 
 	{
-		// This sets GoatSelection while showing the mode page, so middle-screen taps here follow
-		// the goat-page rule.
-		mCurrentPage = eCURRENTPAGE.GoatSelection;
+		mCurrentPage = eCURRENTPAGE.Mode;
 		mg_ModeSeletionHandler.SetActive(true);
 	}
 	

@@ -57,6 +57,8 @@ public class MenuTests : SceneTest {
 		Run("tap VillageButton", "wait 2", "tap FreeRoamButton", "wait 2", "tap GoatBackButton", "wait 2");
 		Assert.False(Named("GoatPage").activeSelf);
 		Assert.True(Named("ThemePage").activeSelf);
+		// A tap between the mode buttons picks nothing and loads nothing.
+		Assert.DoesNotContain("LoadLevel", Run("tap VillageButton", "wait 2", "tap 485 450", "wait 0.5"));
 	}
 
 	[Fact]
