@@ -39,30 +39,30 @@ public class GoatSelectionHandler : MonoBehaviour
 			PlayerPrefs.SetInt(GlobalVariables.g_sEnabledGoat,1);
 		}
 
-        int totalGoals = PlayerPrefs.GetInt(GlobalVariables.g_sTotalPointsScored);
+        int totalPoints = PlayerPrefs.GetInt(GlobalVariables.g_sTotalPointsScored);
         int totalGoats = GlobalVariables.g_iTotalGoatCharacters;
         int EnabledGoats = PlayerPrefs.GetInt(GlobalVariables.g_sEnabledGoat);
 
-        mg_AvaliablePoints.text = totalGoals.ToString();
+        mg_AvaliablePoints.text = totalPoints.ToString();
         
         // The unlocked count is only ever raised here. For example, 25000 points unlocks up to
         // goat 3, and 40000 or more unlocks every goat.
         if (EnabledGoats < totalGoats)
         {
-            if (totalGoals >= Goat5)
+            if (totalPoints >= Goat5)
             {
                 // At the top threshold this uses the full goat count rather than 5.
                 PlayerPrefs.SetInt(GlobalVariables.g_sEnabledGoat, totalGoats);
             }
-            else if (totalGoals >= Goat4)
+            else if (totalPoints >= Goat4)
             {
                 PlayerPrefs.SetInt(GlobalVariables.g_sEnabledGoat, 4);
             }
-            else if (totalGoals >= Goat3)
+            else if (totalPoints >= Goat3)
             {
                 PlayerPrefs.SetInt(GlobalVariables.g_sEnabledGoat, 3);
             }
-            else if (totalGoals >= Goat2)
+            else if (totalPoints >= Goat2)
             {
                 PlayerPrefs.SetInt(GlobalVariables.g_sEnabledGoat, 2);
             }
