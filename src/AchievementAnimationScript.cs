@@ -44,34 +44,34 @@ public class AchievementAnimationScript : MonoBehaviour {
         // 2.5 s.
         gameObject.transform.position = new Vector3(2.0f, -2.0f, 0.0f);
 
-        float spiritElapsedtime = 0.0f;
+        float spriteElapsedTime = 0.0f;
 
         iTween.FadeTo(mg_FadeObj, iTween.Hash("a", 0.25f, "time", 1.0f));
-        iTween.ScaleTo(gameObject, iTween.Hash("scale", new Vector3(3, 3, 3), "time", 1.5f, "delay", spiritElapsedtime, "easetype", iTween.EaseType.easeInOutExpo));
-        iTween.MoveTo(gameObject, iTween.Hash("position", new Vector3(0, 0, 5), "time", 2.5f, "delay", spiritElapsedtime, "easetype", iTween.EaseType.easeInOutExpo));
-        iTween.RotateBy(gameObject, iTween.Hash("amount", new Vector3(0, 30, 0), "time", 2.5f, "delay", spiritElapsedtime, "easetype", iTween.EaseType.easeOutExpo));
+        iTween.ScaleTo(gameObject, iTween.Hash("scale", new Vector3(3, 3, 3), "time", 1.5f, "delay", spriteElapsedTime, "easetype", iTween.EaseType.easeInOutExpo));
+        iTween.MoveTo(gameObject, iTween.Hash("position", new Vector3(0, 0, 5), "time", 2.5f, "delay", spriteElapsedTime, "easetype", iTween.EaseType.easeInOutExpo));
+        iTween.RotateBy(gameObject, iTween.Hash("amount", new Vector3(0, 30, 0), "time", 2.5f, "delay", spriteElapsedTime, "easetype", iTween.EaseType.easeOutExpo));
 
 
         //effect
-        spiritElapsedtime += 3.0f;
+        spriteElapsedTime += 3.0f;
         // Timeline: flare at 2.5 s, half a second before the shake at 3.0 s; outro at 5.0 s; flare
         // removed at 5.5 s; state restored at 6.5 s.
-        Invoke("createParticleEffect", spiritElapsedtime - 0.5f);
+        Invoke("createParticleEffect", spriteElapsedTime - 0.5f);
 
         //shake
-        iTween.ShakeRotation(gameObject, iTween.Hash("x", 2f, "y", 2f, "z", 2, "time", 0.5f, "delay", spiritElapsedtime));
+        iTween.ShakeRotation(gameObject, iTween.Hash("x", 2f, "y", 2f, "z", 2, "time", 0.5f, "delay", spriteElapsedTime));
 
         //last transition
-        spiritElapsedtime += 2.0f;
+        spriteElapsedTime += 2.0f;
 
-        iTween.ScaleTo(gameObject, iTween.Hash("scale", Vector3.zero, "time", 2f, "delay", spiritElapsedtime, "easetype", iTween.EaseType.easeInExpo));
-        iTween.MoveTo(gameObject, iTween.Hash("position", new Vector3(-4, -2, 5), "time", 1.5f, "delay", spiritElapsedtime, "easetype", iTween.EaseType.easeInExpo));
-        iTween.RotateBy(gameObject, iTween.Hash("amount", new Vector3(0, 3, 0), "time", 1.5f, "delay", spiritElapsedtime, "easetype", iTween.EaseType.easeInExpo));
+        iTween.ScaleTo(gameObject, iTween.Hash("scale", Vector3.zero, "time", 2f, "delay", spriteElapsedTime, "easetype", iTween.EaseType.easeInExpo));
+        iTween.MoveTo(gameObject, iTween.Hash("position", new Vector3(-4, -2, 5), "time", 1.5f, "delay", spriteElapsedTime, "easetype", iTween.EaseType.easeInExpo));
+        iTween.RotateBy(gameObject, iTween.Hash("amount", new Vector3(0, 3, 0), "time", 1.5f, "delay", spriteElapsedTime, "easetype", iTween.EaseType.easeInExpo));
 
-        iTween.FadeTo(mg_FadeObj, iTween.Hash("a", 0, "time", 1f, "delay", spiritElapsedtime));
+        iTween.FadeTo(mg_FadeObj, iTween.Hash("a", 0, "time", 1f, "delay", spriteElapsedTime));
         // DestroyEffects removes only the flare held in InsObj, which is the latest one created.
-        Invoke("DestroyEffects", spiritElapsedtime + 0.5f);
-        Invoke("destroyObjectAfterEffects", spiritElapsedtime + 1.5f);
+        Invoke("DestroyEffects", spriteElapsedTime + 0.5f);
+        Invoke("destroyObjectAfterEffects", spriteElapsedTime + 1.5f);
     }
 
     public void createParticleEffect() {
